@@ -62,8 +62,8 @@ namespace WFICALib
         IConnectionPoint m_ConnectionPoint;
 
         /// <summary>
-        /// Unadvises every helper still listed and releases the connection point. Any exception is
-        /// dropped, since this can run on the finalizer thread.
+        /// Run by Dispose: unadvises every helper still listed and releases the connection point.
+        /// Any exception is dropped.
         /// </summary>
         void Finalize()
         {

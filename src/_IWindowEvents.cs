@@ -99,8 +99,8 @@ namespace WFICALib
         System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         /// <summary>
-        /// Unadvises every helper still listed and releases the connection point. Any exception is
-        /// dropped, since this can run on the finalizer thread.
+        /// Run by Dispose: unadvises every helper still listed and releases the connection point.
+        /// Any exception is dropped.
         /// </summary>
         void Finalize()
         {
