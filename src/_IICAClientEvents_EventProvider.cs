@@ -20,7 +20,7 @@ namespace WFICALib
             // fields are then left as they were, the add that called Init fails, and the next add
             // tries the lookup again.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out localConnectionPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)localConnectionPoint;
+            m_ConnectionPoint = localConnectionPoint;
 
             // A new list is created on each Init. Any earlier list was set to null together with
             // the connection point, so no helpers from before the release carry over.

@@ -11,7 +11,7 @@ namespace WFICALib
             // If the container does not expose this interface, FindConnectionPoint throws, and the
             // add method leaves the provider unchanged.
             m_ConnectionPointContainer.FindConnectionPoint(ref guid, out comp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)comp;
+            m_ConnectionPoint = comp;
             // The list is created together with the connection point, so the two are null together
             // before the first add and after the last remove.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

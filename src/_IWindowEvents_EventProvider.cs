@@ -11,7 +11,7 @@ namespace WFICALib
             // Throws if the component does not expose the window event interface, and the
             // subscription is not recorded.
             m_ConnectionPointContainer.FindConnectionPoint(ref guid, out comp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)comp;
+            m_ConnectionPoint = comp;
             // The list and the connection point are created and cleared together, and every remove
             // method treats a null list as having no subscriptions.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
